@@ -257,4 +257,50 @@ namespace Talbera.Web.Models.Projects.Map
     }
 
     #endregion
+
+    #region Floor
+
+    public class Floor
+    {
+        public virtual int Id { get; set; }
+        public virtual int FloorLevel { get; set; }
+        public virtual byte[] FloorPlan { get; set; }
+        public virtual int BuildingId { get; set; }
+    }
+
+    public class FloorMap : ClassMap<Floor>
+    {
+        public FloorMap()
+        {
+            Table("Floor");
+            Id(x => x.Id);
+            Map(x => x.FloorLevel);
+            Map(x => x.FloorPlan);
+            Map(x => x.BuildingId);
+        }
+    }
+
+    #endregion
+
+    #region ProjectCharacteristicsImage
+
+    public class ProjectCharacteristicsImage
+    {
+        public virtual int Id { get; set; }
+        public virtual int CharacteristicsId { get; set; }
+        public virtual byte[] Image { get; set; }
+    }
+
+    public class ProjectCharacteristicsImageMap : ClassMap<ProjectCharacteristicsImage>
+    {
+        public ProjectCharacteristicsImageMap()
+        {
+            Table("ProjectCharacteristicsImage");
+            Id(x => x.Id);
+            Map(x => x.CharacteristicsId);
+            Map(x => x.Image);
+        }
+    }
+
+    #endregion
 }

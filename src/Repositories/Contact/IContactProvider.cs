@@ -1,0 +1,8 @@
+namespace Talbera.Web.Repositories.Contact
+{
+    public interface IContactProvider
+    {
+        int GetZoom();
+        string GetContactHeader();
+    }
+}

@@ -1,0 +1,9 @@
+using Talbera.Web.Models.Login;
+
+namespace Talbera.Web.Repositories.Login
+{
+    public interface ILoginProvider
+    {
+        LoginViewModel GetUserData();
+    }
+}

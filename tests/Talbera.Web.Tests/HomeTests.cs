@@ -39,12 +39,15 @@ namespace Talbera.Web.Tests
             Sql("INSERT INTO Project (Title, Location) VALUES ('Osiedle A', 'Gdańsk'), ('Osiedle B', '')");
 
             var menu = Data(Get<HomeController>().MenuHeader());
+            Get<HomeController>().ChangeCulture("pl");
+            var polishMenu = Data(Get<HomeController>().MenuHeader());
             Get<HomeController>().ChangeCulture("de");
             var germanMenu = Data(Get<HomeController>().MenuHeader());
 
             Assert.Equal(2, menu["Projects"].Length);
             Assert.Equal("Osiedle B", menu["Projects"][1]["Title"]);
             Assert.False(menu["IsGerman"]);
+            Assert.False(polishMenu["IsGerman"]);
             Assert.True(germanMenu["IsGerman"]);
         }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -68,12 +69,11 @@ namespace Talbera.Web.Tests
         {
             var context = new HttpContext(new HttpRequest("", "http://localhost/", query), new HttpResponse(new StringWriter()));
             SessionStateUtility.AddHttpSessionStateToContext(context, _session);
-            if (_authCookie != null)
-            {
-                // What FormsAuthenticationModule does with the cookie of an earlier response.
-                context.User = new System.Security.Principal.GenericPrincipal(
-                    new FormsIdentity(FormsAuthentication.Decrypt(_authCookie.Value)), new string[0]);
-            }
+            // What the site's modules give: the user of an earlier response's forms cookie, or nobody.
+            var identity = _authCookie != null
+                               ? new FormsIdentity(FormsAuthentication.Decrypt(_authCookie.Value))
+                               : (IIdentity)new GenericIdentity("");
+            context.User = new GenericPrincipal(identity, new string[0]);
 
             HttpContext.Current = context;
             var controller = new T();
@@ -87,7 +87,11 @@ namespace Talbera.Web.Tests
             var controller = Get<T>(query);
             controller.ActionInvoker.InvokeAction(controller.ControllerContext, action);
             var response = HttpContext.Current.Response;
-            _authCookie = response.Cookies[FormsAuthentication.FormsCookieName] ?? _authCookie;
+            if (System.Array.IndexOf(response.Cookies.AllKeys, FormsAuthentication.FormsCookieName) >= 0)
+            {
+                _authCookie = response.Cookies[FormsAuthentication.FormsCookieName];
+            }
+
             return response.StatusCode == 200 ? response.Output.ToString() : response.StatusCode.ToString();
         }
 

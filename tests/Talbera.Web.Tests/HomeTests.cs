@@ -8,9 +8,8 @@ namespace Talbera.Web.Tests
         [Fact]
         public void IndexListsProjectsWithTheirHomePageImages()
         {
-            var first = Sql("INSERT INTO Project (Title, Location) VALUES ('Osiedle A', 'Gdańsk') RETURNING Id");
-            var second = Sql("INSERT INTO Project (Title, Location) VALUES ('Osiedle B', 'Sopot') RETURNING Id");
-            Sql("INSERT INTO ProjectImage (ProjectId, IsDisplayedOnHomePage) VALUES (@p0, true), (@p1, true)", first, second);
+            Insert("Project", "Title, Location", "Osiedle A", "Gdańsk", "Osiedle B", "Sopot");
+            Insert("ProjectImage", "ProjectId, IsDisplayedOnHomePage", 1, true, 2, true);
 
             var items = Data(Get<HomeController>().Index());
 
@@ -23,8 +22,8 @@ namespace Talbera.Web.Tests
         [Fact]
         public void IndexGivesAnItemForEachFlaggedImageOfAnExistingProject()
         {
-            var project = Sql("INSERT INTO Project (Title) VALUES ('Osiedle A') RETURNING Id");
-            Sql("INSERT INTO ProjectImage (ProjectId, IsDisplayedOnHomePage) VALUES (@p0, true), (@p0, false), (@p0, true), (99, true)", project);
+            Insert("Project", "Title", "Osiedle A");
+            Insert("ProjectImage", "ProjectId, IsDisplayedOnHomePage", 1, true, 1, false, 1, true, 99, true);
 
             var items = Data(Get<HomeController>().Index());
 
@@ -36,7 +35,7 @@ namespace Talbera.Web.Tests
         [Fact]
         public void MenuHeaderListsAllProjectsAndTheLanguage()
         {
-            Sql("INSERT INTO Project (Title, Location) VALUES ('Osiedle A', 'Gdańsk'), ('Osiedle B', '')");
+            Insert("Project", "Title, Location", "Osiedle A", "Gdańsk", "Osiedle B", "");
 
             var menu = Data(Get<HomeController>().MenuHeader());
             Get<HomeController>().ChangeCulture("pl");
@@ -54,7 +53,7 @@ namespace Talbera.Web.Tests
         [Fact]
         public void ChangeCultureSwitchesTheSessionToTheGermanTexts()
         {
-            Sql("INSERT INTO GeneralInformations (ContactHeader) VALUES ('Kontakt'), ('Kontaktieren Sie uns')");
+            Insert("GeneralInformations", "ContactHeader", "Kontakt", "Kontaktieren Sie uns");
 
             var before = Data(Get<ContactController>().Index());
             var redirect = (System.Web.Mvc.RedirectToRouteResult)Get<HomeController>().ChangeCulture("de");
@@ -68,7 +67,7 @@ namespace Talbera.Web.Tests
         [Fact]
         public void TextsThatDoNotFollowTheLanguageStayOnTheDefaultRow()
         {
-            Sql("INSERT INTO GeneralInformations (ExportContracts, ExportContractsHeader) VALUES ('Kontrakty', 'Umowy'), ('Verträge', 'Aufträge')");
+            Insert("GeneralInformations", "ExportContracts, ExportContractsHeader", "Kontrakty", "Umowy", "Verträge", "Aufträge");
             Get<HomeController>().ChangeCulture("de");
 
             var export = Data(Get<ExportServicesController>().Index());

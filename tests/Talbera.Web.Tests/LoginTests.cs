@@ -7,8 +7,8 @@ namespace Talbera.Web.Tests
     {
         public LoginTests()
         {
-            Sql("INSERT INTO Admin (UserName, Password) VALUES ('admin', 'tajne')");
-            Sql("INSERT INTO Apartment (Price, Space, Status) VALUES ('300000', 54.5, 0)");
+            Insert("Admin", "UserName, Password", "admin", "tajne");
+            Insert("Apartment", "Price, Space, Status", "300000", 54.5, 0);
         }
 
         [Fact]

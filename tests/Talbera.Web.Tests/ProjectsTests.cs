@@ -9,7 +9,7 @@ namespace Talbera.Web.Tests
         [Fact]
         public void IndexListsProjectsAndTheirLocationsOnce()
         {
-            Sql("INSERT INTO Project (Title, Location) VALUES ('A', 'Gdańsk'), ('B', ''), ('C', 'Sopot'), ('D', 'Gdańsk'), ('E', NULL)");
+            Insert("Project", "Title, Location", "A", "Gdańsk", "B", "", "C", "Sopot", "D", "Gdańsk", "E", null);
 
             var model = Data(Get<ProjectsController>().Index());
 
@@ -21,14 +21,14 @@ namespace Talbera.Web.Tests
         [Fact]
         public void DetailsShowTheProjectWithItsMapLogoGalleryAndBuildings()
         {
-            Sql("INSERT INTO GeneralInformations (Credits, RestoreVat, RestoreVatHeader) VALUES ('Kredyty', 'Zwrot', 'VAT')");
-            Sql("INSERT INTO ProjectLocation (Content, PositionX, PositionY) VALUES ('Przy parku', 18.5, 54.25)");
-            Sql("INSERT INTO ProjectCharacteristics (Content) VALUES ('Cechy')");
-            Sql("INSERT INTO Project (Title, Color, CharacteristicsId, LocationId, HasCredits, Setup) VALUES ('Osiedle A', '#fff', 1, 1, true, 'Wykończenie')");
-            Sql("INSERT INTO ProjectImage (ProjectId) VALUES (1), (1)");
-            Sql("INSERT INTO ProjectCharacteristicsImage (CharacteristicsId) VALUES (1)");
-            Sql("INSERT INTO Building (ProjectId) VALUES (1)");
-            Sql("INSERT INTO Floor (BuildingId, FloorLevel) VALUES (1, 0), (1, 1)");
+            Insert("GeneralInformations", "Credits, RestoreVat, RestoreVatHeader", "Kredyty", "Zwrot", "VAT");
+            Insert("ProjectLocation", "Content, PositionX, PositionY", "Przy parku", 18.5, 54.25);
+            Insert("ProjectCharacteristics", "Content", "Cechy");
+            Insert("Project", "Title, Color, CharacteristicsId, LocationId, HasCredits, Setup", "Osiedle A", "#fff", 1, 1, true, "Wykończenie");
+            Insert("ProjectImage", "ProjectId", 1, 1);
+            Insert("ProjectCharacteristicsImage", "CharacteristicsId", 1);
+            Insert("Building", "ProjectId", 1);
+            Insert("Floor", "BuildingId, FloorLevel", 1, 0, 1, 1);
 
             var details = Data(Get<ProjectsController>().Details(1));
             var map = details["Location"]["Map"];
@@ -51,7 +51,7 @@ namespace Talbera.Web.Tests
         [Fact]
         public void GetLogoGivesTheStoredBytes()
         {
-            Sql("INSERT INTO Project (Logo) VALUES (@p0)", new byte[] { 137, 80, 78, 71 });
+            Insert("Project", "Logo", new byte[] { 137, 80, 78, 71 });
 
             var file = (FileContentResult)Get<ProjectsController>().GetLogo(1);
 
@@ -77,9 +77,11 @@ namespace Talbera.Web.Tests
         [Fact]
         public void ApartmentsTableListsTheApartmentsOfEveryBuilding()
         {
-            Sql("INSERT INTO Building (ProjectId, Name) VALUES (1, 'A'), (1, NULL), (2, 'Obcy')");
-            Sql("INSERT INTO Apartment (BuildingId, Local, Space, Price, Status, Floor) VALUES " +
-                "(1, 'M1', 54.5, '300000', 2, 1), (2, 'M2', 40, '250000', 0, 0), (3, 'M3', 30, '1', 0, 0)");
+            Insert("Building", "ProjectId, Name", 1, "A", 1, null, 2, "Obcy");
+            Insert("Apartment", "BuildingId, Local, Space, Price, Status, Floor",
+                   1, "M1", 54.5, "300000", 2, 1,
+                   2, "M2", 40, "250000", 0, 0,
+                   3, "M3", 30, "1", 0, 0);
 
             var apartments = Data(Get<ProjectsController>().ApartmentsTable(1))["Apartments"];
 
@@ -94,9 +96,9 @@ namespace Talbera.Web.Tests
         [Fact]
         public void BuildingsPlanOutlinesTheBuildingsThatHavePoints()
         {
-            Sql("INSERT INTO Building (ProjectId, PopupContent) VALUES (1, 'Budynek A'), (1, 'Bez planu'), (1, 'Budynek C')");
-            Sql("INSERT INTO Floor (BuildingId) VALUES (1), (1)");
-            Sql("INSERT INTO ShapePoint (BuildingId, X, Y) VALUES (1, 1, 2), (1, 3, 4), (1, 5, 6), (3, 7, 8)");
+            Insert("Building", "ProjectId, PopupContent", 1, "Budynek A", 1, "Bez planu", 1, "Budynek C");
+            Insert("Floor", "BuildingId", 1, 1);
+            Insert("ShapePoint", "BuildingId, X, Y", 1, 1, 2, 1, 3, 4, 1, 5, 6, 3, 7, 8);
 
             var shapes = Data(Get<ProjectsController>().BuildingsPlan(1))["Shapes"];
 
@@ -113,8 +115,11 @@ namespace Talbera.Web.Tests
         [Fact]
         public void ApartmentsPlanOutlinesTheApartmentsOfAFloor()
         {
-            Sql("INSERT INTO Apartment (BuildingId, Floor, Local, Space, Status, Entresol) VALUES (1, 2, 'M1', 54.5, 1, 'brak'), (1, 2, 'M2', 40, 2, 'brak'), (1, 3, 'M3', 30, 0, 'brak')");
-            Sql("INSERT INTO ShapePoint (ApartmentId, X, Y) VALUES (1, 1, 2), (1, 3, 4), (2, 5, 6), (2, 7, 8), (3, 9, 9)");
+            Insert("Apartment", "BuildingId, Floor, Local, Space, Status, Entresol",
+                   1, 2, "M1", 54.5, 1, "brak",
+                   1, 2, "M2", 40, 2, "brak",
+                   1, 3, "M3", 30, 0, "brak");
+            Insert("ShapePoint", "ApartmentId, X, Y", 1, 1, 2, 1, 3, 4, 2, 5, 6, 2, 7, 8, 3, 9, 9);
 
             var shapes = Data(Get<ProjectsController>().ApartmentsPlan(1, 2))["Shapes"];
 
@@ -128,8 +133,10 @@ namespace Talbera.Web.Tests
         [Fact]
         public void ApartmentsPlanPopupNamesTheEntresolOrTheAttic()
         {
-            Sql("INSERT INTO Apartment (BuildingId, Floor, Local, Space, Entresol, HasEntresol) VALUES (1, 0, 'M1', 50, '12', true), (1, 0, 'M2', 50, '9', false)");
-            Sql("INSERT INTO ShapePoint (ApartmentId) VALUES (1), (2)");
+            Insert("Apartment", "BuildingId, Floor, Local, Space, Entresol, HasEntresol",
+                   1, 0, "M1", 50, "12", true,
+                   1, 0, "M2", 50, "9", false);
+            Insert("ShapePoint", "ApartmentId", 1, 2);
 
             var shapes = Data(Get<ProjectsController>().ApartmentsPlan(1, 0))["Shapes"];
 

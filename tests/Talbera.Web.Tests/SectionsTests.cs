@@ -8,7 +8,7 @@ namespace Talbera.Web.Tests
         [Fact]
         public void AboutShowsTheMainSectionGalleriesVideoAndPartners()
         {
-            Sql("INSERT INTO GeneralInformations (AboutUs, AboutUsHeader, CertificatesHeader, ReferencesHeader) VALUES ('Budujemy', 'O nas', 'Jakość', 'Opinie')");
+            Insert("GeneralInformations", "AboutUs, AboutUsHeader, CertificatesHeader, ReferencesHeader", "Budujemy", "O nas", "Jakość", "Opinie");
 
             var about = Data(Get<AboutController>().Index());
 
@@ -26,7 +26,7 @@ namespace Talbera.Web.Tests
         [Fact]
         public void ContactShowsItsHeaderAndZoom()
         {
-            Sql("INSERT INTO GeneralInformations (ContactHeader) VALUES ('Kontakt')");
+            Insert("GeneralInformations", "ContactHeader", "Kontakt");
 
             var contact = Data(Get<ContactController>().Index());
 
@@ -37,8 +37,8 @@ namespace Talbera.Web.Tests
         [Fact]
         public void DevelopedPutsAMarkerOnTheMapForEachRealization()
         {
-            Sql("INSERT INTO GeneralInformations (RealizationsHeader, RealizationsGalleryHeader) VALUES ('Mapa', 'Galeria')");
-            Sql("INSERT INTO Realization (PositionX, PositionY, Content) VALUES (18.5, 54.25, 'Dom'), (18.75, 54.5, 'Szkoła')");
+            Insert("GeneralInformations", "RealizationsHeader, RealizationsGalleryHeader", "Mapa", "Galeria");
+            Insert("Realization", "PositionX, PositionY, Content", 18.5, 54.25, "Dom", 18.75, 54.5, "Szkoła");
 
             var developed = Data(Get<DevelopedController>().Index());
             var map = developed["Map"];
@@ -56,8 +56,8 @@ namespace Talbera.Web.Tests
         [Fact]
         public void ExportServicesShowsItsTextsAndHeaders()
         {
-            Sql("INSERT INTO GeneralInformations (ExportAbout, ExportAboutHeader, ExportContracts, ExportContractsHeader, ExportPartners) " +
-                "VALUES ('Eksportujemy', 'Eksport', 'Kontrakty', 'Umowy', 'Partnerzy')");
+            Insert("GeneralInformations", "ExportAbout, ExportAboutHeader, ExportContracts, ExportContractsHeader, ExportPartners",
+                   "Eksportujemy", "Eksport", "Kontrakty", "Umowy", "Partnerzy");
 
             var export = Data(Get<ExportServicesController>().Index());
 
@@ -71,8 +71,8 @@ namespace Talbera.Web.Tests
         [Fact]
         public void GeneralDevelopmentShowsScopeActivityAndRailings()
         {
-            Sql("INSERT INTO GeneralInformations (GeneralScope, GeneralScopeHeader, GeneralDevelopment, GeneralDevelopmentHeader, GeneralRailings, GeneralRailingsHeader) " +
-                "VALUES ('Zakres', 'Zakres prac', 'Działalność', 'O działalności', 'Balustrady stalowe', 'Balustrady')");
+            Insert("GeneralInformations", "GeneralScope, GeneralScopeHeader, GeneralDevelopment, GeneralDevelopmentHeader, GeneralRailings, GeneralRailingsHeader",
+                   "Zakres", "Zakres prac", "Działalność", "O działalności", "Balustrady stalowe", "Balustrady");
 
             var development = Data(Get<GeneralDevelopmentController>().Index());
 

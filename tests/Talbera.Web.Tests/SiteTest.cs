@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
@@ -57,11 +59,24 @@ namespace Talbera.Web.Tests
                 connection.Open();
                 for (var i = 0; i < values.Length; i++)
                 {
-                    command.Parameters.AddWithValue("p" + i, values[i]);
+                    command.Parameters.AddWithValue("p" + i, values[i] ?? System.DBNull.Value);
                 }
 
                 return command.ExecuteScalar();
             }
+        }
+
+        /// <summary>Inserts rows into the table: the values, a row after another, each a parameter.</summary>
+        protected static void Insert(string table, string columns, params object[] values)
+        {
+            var width = columns.Split(',').Length;
+            var rows = new List<string>();
+            for (var row = 0; row < values.Length; row += width)
+            {
+                rows.Add("(" + string.Join(", ", Enumerable.Range(row, width).Select(i => "@p" + i)) + ")");
+            }
+
+            Sql("INSERT INTO " + table + " (" + columns + ") VALUES " + string.Join(", ", rows), values);
         }
 
         /// <summary>Sets up a new request of this test's session and gives the controller to it.</summary>
@@ -102,6 +117,7 @@ namespace Talbera.Web.Tests
             return serializer.DeserializeObject(serializer.Serialize(((JsonResult)result).Data));
         }
 
+        /// <summary>Every request of a test says it is a post, for the [HttpPost] actions that Post invokes.</summary>
         private class PostContext : HttpContextWrapper
         {
             private readonly HttpRequestBase _request;

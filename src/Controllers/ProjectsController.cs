@@ -30,52 +30,52 @@ namespace Talbera.Web.Controllers
 
         public ActionResult GetLogo(int id)
         {
-            return File(_projectsRepository.GetLogoFromProject(id), ImageType);
+            return FileOrEmpty(_projectsRepository.GetLogoFromProject(id), ImageType);
         }
 
         public ActionResult GetMainImage(int id)
         {
-            return File(_projectsRepository.GetMainImageFromProject(id), ImageType);
+            return FileOrEmpty(_projectsRepository.GetMainImageFromProject(id), ImageType);
         }
 
         public ActionResult GetSplashImage(int id)
         {
-            return File(_projectsRepository.GetSplashImageFromProject(id), ImageType);
+            return FileOrEmpty(_projectsRepository.GetSplashImageFromProject(id), ImageType);
         }
 
         public ActionResult GetImage(int id)
         {
-            return File(_projectsRepository.GetProjectImage(id), ImageType);
+            return FileOrEmpty(_projectsRepository.GetProjectImage(id), ImageType);
         }
 
         public ActionResult GetCharacteristicsLeftImage(int id)
         {
-            return File(_projectsRepository.GetProjectCharacteristicsLeftImage(id), ImageType);
+            return FileOrEmpty(_projectsRepository.GetProjectCharacteristicsLeftImage(id), ImageType);
         }
 
         public ActionResult GetCharacteristicsRightImage(int id)
         {
-            return File(_projectsRepository.GetProjectCharacteristicsRightImage(id), ImageType);
+            return FileOrEmpty(_projectsRepository.GetProjectCharacteristicsRightImage(id), ImageType);
         }
 
         public ActionResult GetCharacteristicsImage(int id)
         {
-            return File(_projectsRepository.GetProjectCharacteristicsImage(id), ImageType);
+            return FileOrEmpty(_projectsRepository.GetProjectCharacteristicsImage(id), ImageType);
         }
 
         public ActionResult GetBuildingPlan(int id)
         {
-            return File(_projectsRepository.GetBuildingPlanImage(id), ImageType);
+            return FileOrEmpty(_projectsRepository.GetBuildingPlanImage(id), ImageType);
         }
 
         public ActionResult GetFloorPlan(int id)
         {
-            return File(_projectsRepository.GetFloorPlanImage(id), ImageType);
+            return FileOrEmpty(_projectsRepository.GetFloorPlanImage(id), ImageType);
         }
 
         public ActionResult GetApartmentCard(int id)
         {
-            return File(_projectsRepository.GetApartmentCardFile(id), "application/pdf");
+            return FileOrEmpty(_projectsRepository.GetApartmentCardFile(id), "application/pdf");
         }
 
         public ActionResult ApartmentsTable(int id)
@@ -108,6 +108,12 @@ namespace Talbera.Web.Controllers
         public ActionResult UpdateApartment(int id, int status, string price, string space)
         {
             return Json(_projectsRepository.UpdateApartment(id, status, price, space));
+        }
+
+        // Mono's response stream refuses a write of zero bytes, so an empty file answers an empty body.
+        private ActionResult FileOrEmpty(byte[] contents, string contentType)
+        {
+            return contents.Length > 0 ? File(contents, contentType) : (ActionResult)Content(string.Empty, contentType);
         }
     }
 }

@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Web;
 using System.Web.Mvc;
 using Talbera.Web.Controllers;
 using Xunit;
@@ -53,25 +58,44 @@ namespace Talbera.Web.Tests
         {
             Insert("Project", "Logo", new byte[] { 137, 80, 78, 71 });
 
-            var file = (FileContentResult)Get<ProjectsController>().GetLogo(1);
+            var projects = Get<ProjectsController>();
 
-            Assert.Equal(new byte[] { 137, 80, 78, 71 }, file.FileContents);
-            Assert.Equal("image/jpeg", file.ContentType);
+            Assert.Equal(new byte[] { 137, 80, 78, 71 }, Body(projects, projects.GetLogo(1)));
+            Assert.Equal("image/jpeg", HttpContext.Current.Response.ContentType);
         }
 
         [Fact]
-        public void ByteGettersGiveAnEmptyArrayForAnUnknownId()
+        public void ByteActionsAnswerAnEmptyBodyOfTheirTypeForAnUnknownIdOrAMissingFile()
         {
-            var projects = Get<ProjectsController>();
-            var results = new[]
+            Insert("Floor", "BuildingId", 1);
+            var actions = new Func<ProjectsController, ActionResult>[]
                               {
-                                  projects.GetLogo(9), projects.GetMainImage(9), projects.GetSplashImage(9), projects.GetImage(9),
-                                  projects.GetCharacteristicsLeftImage(9), projects.GetCharacteristicsRightImage(9),
-                                  projects.GetCharacteristicsImage(9), projects.GetBuildingPlan(9), projects.GetFloorPlan(9),
-                                  projects.GetApartmentCard(9)
+                                  p => p.GetLogo(9), p => p.GetMainImage(9), p => p.GetSplashImage(9), p => p.GetImage(9),
+                                  p => p.GetCharacteristicsLeftImage(9), p => p.GetCharacteristicsRightImage(9),
+                                  p => p.GetCharacteristicsImage(9), p => p.GetBuildingPlan(9), p => p.GetFloorPlan(1)
                               };
 
-            Assert.All(results, result => Assert.Empty(((FileContentResult)result).FileContents));
+            foreach (var action in actions)
+            {
+                var projects = Get<ProjectsController>();
+                Assert.Empty(Body(projects, action(projects)));
+                Assert.Equal("image/jpeg", HttpContext.Current.Response.ContentType);
+            }
+
+            var apartments = Get<ProjectsController>();
+            Assert.Empty(Body(apartments, apartments.GetApartmentCard(9)));
+            Assert.Equal("application/pdf", HttpContext.Current.Response.ContentType);
+        }
+
+        /// <summary>Runs the result on the controller's response as the site does; gives the body it wrote (stream, then text).</summary>
+        private static byte[] Body(Controller controller, ActionResult result)
+        {
+            var response = controller.ControllerContext.HttpContext.Response;
+            var body = new MemoryStream();
+            response.Filter = body;
+            result.ExecuteResult(controller.ControllerContext);
+            response.Flush();
+            return body.ToArray().Concat(Encoding.UTF8.GetBytes(response.Output.ToString())).ToArray();
         }
 
         [Fact]

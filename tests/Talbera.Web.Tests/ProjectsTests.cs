@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -68,23 +69,22 @@ namespace Talbera.Web.Tests
         public void ByteActionsAnswerAnEmptyBodyOfTheirTypeForAnUnknownIdOrAMissingFile()
         {
             Insert("Floor", "BuildingId", 1);
-            var actions = new Func<ProjectsController, ActionResult>[]
+            var actions = new Dictionary<Func<ProjectsController, ActionResult>, string>
                               {
-                                  p => p.GetLogo(9), p => p.GetMainImage(9), p => p.GetSplashImage(9), p => p.GetImage(9),
-                                  p => p.GetCharacteristicsLeftImage(9), p => p.GetCharacteristicsRightImage(9),
-                                  p => p.GetCharacteristicsImage(9), p => p.GetBuildingPlan(9), p => p.GetFloorPlan(1)
+                                  { p => p.GetLogo(9), "image/jpeg" }, { p => p.GetMainImage(9), "image/jpeg" },
+                                  { p => p.GetSplashImage(9), "image/jpeg" }, { p => p.GetImage(9), "image/jpeg" },
+                                  { p => p.GetCharacteristicsLeftImage(9), "image/jpeg" },
+                                  { p => p.GetCharacteristicsRightImage(9), "image/jpeg" },
+                                  { p => p.GetCharacteristicsImage(9), "image/jpeg" }, { p => p.GetBuildingPlan(9), "image/jpeg" },
+                                  { p => p.GetFloorPlan(1), "image/jpeg" }, { p => p.GetApartmentCard(9), "application/pdf" }
                               };
 
             foreach (var action in actions)
             {
                 var projects = Get<ProjectsController>();
-                Assert.Empty(Body(projects, action(projects)));
-                Assert.Equal("image/jpeg", HttpContext.Current.Response.ContentType);
+                Assert.Empty(Body(projects, action.Key(projects)));
+                Assert.Equal(action.Value, HttpContext.Current.Response.ContentType);
             }
-
-            var apartments = Get<ProjectsController>();
-            Assert.Empty(Body(apartments, apartments.GetApartmentCard(9)));
-            Assert.Equal("application/pdf", HttpContext.Current.Response.ContentType);
         }
 
         /// <summary>Runs the result on the controller's response as the site does; gives the body it wrote (stream, then text).</summary>

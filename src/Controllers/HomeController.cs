@@ -11,10 +11,12 @@ namespace Talbera.Web.Controllers
     {
         private readonly IHomeProvider _homeRepository;
         private readonly IProjectsProvider _projectsRepository;
+        private readonly IGeneralInfoProvider _generalInfoRepository;
 
         public HomeController()
         {
-            _projectsRepository = new ProjectRepository(new MapRepository(), new GeneralInfoRepository());
+            _generalInfoRepository = new GeneralInfoRepository();
+            _projectsRepository = new ProjectRepository(new MapRepository(), _generalInfoRepository);
             _homeRepository = new HomeRepository(_projectsRepository);
         }
 
@@ -25,10 +27,8 @@ namespace Talbera.Web.Controllers
 
         public ActionResult MenuHeader()
         {
-            // The same test as GeneralInfoRepository makes on the culture stored by ChangeCulture.
-            var culture = Session["Culture"] as CultureInfo;
-            var isGerman = culture != null && culture.Name == "de";
-            var model = new MenuHeaderViewModel(_projectsRepository.GetAllProjectsItems(), isGerman);
+            var model = new MenuHeaderViewModel(_projectsRepository.GetAllProjectsItems(),
+                                                _generalInfoRepository.IsGermanLanguage());
             return Json(model, JsonRequestBehavior.AllowGet);
         }
 

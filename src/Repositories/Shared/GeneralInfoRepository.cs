@@ -620,7 +620,7 @@ namespace Talbera.Web.Repositories.Shared
         /// <returns>
         ///   <c>true</c> if [is german language]; otherwise, <c>false</c>.
         /// </returns>
-        private bool IsGermanLanguage()
+        public bool IsGermanLanguage()
         {
             bool german = false;
             // Outside a request HttpContext.Current is null, and Session is null where session

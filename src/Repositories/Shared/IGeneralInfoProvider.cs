@@ -29,5 +29,6 @@ namespace Talbera.Web.Repositories.Shared
         string GetRestoreVat();
         string GetRestoreVatHeader();
         string GetProjectMdm();
+        bool IsGermanLanguage();
     }
 }

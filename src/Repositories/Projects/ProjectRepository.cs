@@ -44,8 +44,8 @@ namespace Talbera.Web.Repositories.Projects
             var result = new List<ProjectItemWithImageViewModel>();
             var projectImages = GetProjectImagesForHomePage();
             var projects = GetProjects();
-            // If the project query fails, the home page gets an empty list instead of an error.
-            if (projects == null) return result;
+            // If either query fails, the home page gets an empty list instead of an error.
+            if (projects == null || projectImages == null) return result;
 
             // The output follows the order of the images, not the order of the projects.
             foreach (var image in projectImages)
